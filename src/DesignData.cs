@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DesignData : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.TextAsset DatabaseFile;
+	/// <summary>
+	/// Initialised so readers get an empty string rather than null.
+	/// </summary>
+	public string Password = string.Empty;
+}
