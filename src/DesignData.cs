@@ -7,4 +7,12 @@ public class DesignData : UnityEngine.MonoBehaviour
 	/// Initialised so readers get an empty string rather than null.
 	/// </summary>
 	public string Password = string.Empty;
+
+	/// <summary>
+	/// Loads the store table from DatabaseFile, whose rows are plain text.
+	/// </summary>
+	void Awake ()
+	{
+		DBC_Store_List.Load(DatabaseFile.text);
+	}
 }
