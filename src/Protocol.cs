@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// The server's replies, as NetRecvManager receives them once parsed. Each carries what its handler
-/// in GameNetRecvWrapperManager stores; a Gold, Crystal, Heart or Key field is the balance after the
-/// action.
-/// </summary>
+// The server's replies, as NetRecvManager receives them once parsed. Each carries what its handler
+// in GameNetRecvWrapperManager stores; a Gold, Crystal, Heart or Key field is the balance after the
+// action.
 namespace Protocol
 {
 	public class RES_Ver { public string Version; }
