@@ -313,21 +313,21 @@ public class NetRecvManager  {
 	/// <summary>
 	/// Treasure box replies do not hide the waiting indicator.
 	/// </summary>
-	public void Recv_TreasureBox(Protocol.RES_TreasureBox res_tick)
+	public void Recv_TreasureBox(Protocol.RES_TreasureBox res_treasurebox)
 	{
-		GameNetRecvWrapperManager.Get.RecvBox(res_tick);
+		GameNetRecvWrapperManager.Get.RecvBox(res_treasurebox);
 	}
 	
 	
-	public void Recv_SelectBox(Protocol.RES_TreasureGet res_tick)
+	public void Recv_SelectBox(Protocol.RES_TreasureGet res_treasureget)
 	{
-		GameNetRecvWrapperManager.Get.RecvSelectBox(res_tick);
+		GameNetRecvWrapperManager.Get.RecvSelectBox(res_treasureget);
 	}
 	
 	
-	public void Recv_TreasureOpenBox(Protocol.RES_TreasureBoxOpen res_tick)
+	public void Recv_TreasureOpenBox(Protocol.RES_TreasureBoxOpen res_treasureboxopen)
 	{
-		GameNetRecvWrapperManager.Get.RecvOpenBox(res_tick);
+		GameNetRecvWrapperManager.Get.RecvOpenBox(res_treasureboxopen);
 	}
 	
 	/// <summary>
