@@ -1,7 +1,7 @@
 using UnityEngine;
 public class UDangerMsg : MonoBehaviour
 {
-	private float elasped_time;
+	private float elapsed_time;
 	private bool bView;
 	private UISprite sprite;
 	private bool bPlus;
@@ -17,7 +17,7 @@ public class UDangerMsg : MonoBehaviour
 		if (!bView)
 			return;
 
-		elasped_time += Time.deltaTime;
+		elapsed_time += Time.deltaTime;
 		float alpha = this.sprite.alpha;
 		if (bPlus) {
 			// At 4 per second, one fade takes 0.25 s, so the default 2 s gives four blinks.
@@ -34,11 +34,11 @@ public class UDangerMsg : MonoBehaviour
 		}
 		this.sprite.alpha = alpha;
 
-		if (this.elasped_time > view_time) {
+		if (this.elapsed_time > view_time) {
 			bView = false;
 			// Restores full alpha so the next ViewMsg starts opaque.
 			this.sprite.color = new Color(1f,1f,1f,1f);
-			this.elasped_time = 0f;
+			this.elapsed_time = 0f;
 			SetEnable();
 		}
 	}
@@ -46,7 +46,7 @@ public class UDangerMsg : MonoBehaviour
 	public void ViewMsg()
 	{
 		bView = true;
-		this.elasped_time = 0f;
+		this.elapsed_time = 0f;
 		SetEnable();
 	}
 
