@@ -697,8 +697,7 @@ public class NetRecvManager  {
 		}
 			
 		// This runs for every BuyGift reply, whichever branch was taken and even when neither was.
-		SceneLobby sl = Global.GetLobbyScene();
-		sl.CharacterStatePanelScript.checkEventStore();
+		Global.GetLobbyScene().CharacterStatePanelScript.checkEventStore();
 	}
 	
 	public void Recv_CashBuy(Protocol.RES_CashBuy data)
