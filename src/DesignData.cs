@@ -1,8 +1,8 @@
 using UnityEngine;
 
-public class DesignData : UnityEngine.MonoBehaviour
+public class DesignData : MonoBehaviour
 {
-	public UnityEngine.TextAsset DatabaseFile;
+	public TextAsset DatabaseFile;
 	/// <summary>
 	/// Initialised so readers get an empty string rather than null.
 	/// </summary>
